@@ -8,14 +8,14 @@ namespace demo_console.Tests
     // All tests that capture the console stay in this one class, so they never run in parallel.
     public class ProgramTests
     {
-        static (string[] written, string[] printed) Run(string patterns, string document, bool documentExists = true)
+        static (string[] written, string[] printed) Run(string patterns, string document)
         {
             string dir = Directory.CreateTempSubdirectory().FullName;
             string patternPath = Path.Combine(dir, "patterns.txt");
             string documentPath = Path.Combine(dir, "document.txt");
             string outputPath = Path.Combine(dir, "sorted.txt");
             File.WriteAllText(patternPath, patterns);
-            if (documentExists)
+            if (document != null)
                 File.WriteAllText(documentPath, document);
 
             TextWriter console = Console.Out;
@@ -56,7 +56,7 @@ namespace demo_console.Tests
         [Fact]
         public void MissingDocumentIsReportedAndLeavesOutputEmpty()
         {
-            var (written, printed) = Run("^alpha$\n", null, documentExists: false);
+            var (written, printed) = Run("^alpha$\n", null);
 
             Assert.Empty(written);
             Assert.Equal("The file could not be read:", printed[0]);

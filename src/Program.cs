@@ -73,12 +73,14 @@ namespace demo_console
                         linesp.Add(line_tag);
 
                         // A heading starts a new section; the run of lines counted since the
-                        // previous heading is stored on that previous title first.
+                        // previous heading is stored on that previous title first; lines before the
+                        // first heading belong to no section.
                         if (isValidMobileNumber(args[0].ToString(), line_tag.ToLower().Trim()) != -1)
                         {
                             if (count != 0)
                             {
-                                info[info.Count - 1].Count = count;
+                                if (info.Count != 0)
+                                    info[info.Count - 1].Count = count;
                                 count = 0;
                             }
 

@@ -39,6 +39,12 @@ namespace demo_console.Tests
 
             Assert.Equal(new[] { "Alpha", "a one", "a two", "Gamma", "g one", "Gamma", "g two" }, written);
             Assert.Equal(new[] { "alpha  2  2 page_0", "gamma  0  1 page_0", "gamma  5  1 page_0" }, printed);
+
+            // Lines before the first heading belong to no section and are left out.
+            (written, printed) = Run("^alpha$\n", "intro\nAlpha\na one\n");
+
+            Assert.Equal(new[] { "Alpha", "a one" }, written);
+            Assert.Equal(new[] { "alpha  1  1 page_0" }, printed);
         }
 
         [Fact]

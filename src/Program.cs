@@ -12,7 +12,7 @@ namespace demo_console
         /// Returns 1 if any non-blank line of the pattern file, lower-cased and trimmed, matches
         /// the input as a regex, else -1. The file is reopened on every call.
         /// </summary>
-        public static int isValidMobileNumber(string file_name, string inputMobileNumber)
+        public static int isHeading(string file_name, string inputLine)
 
         {
             using (System.IO.StreamReader RegRead = new System.IO.StreamReader(file_name))
@@ -31,7 +31,7 @@ namespace demo_console
                     {
                         Regex reg = new Regex(line_Reg.ToLower().Trim());
 
-                        if ((reg.IsMatch(inputMobileNumber)))
+                        if ((reg.IsMatch(inputLine)))
                             return 1;
                     }
                 }
@@ -75,7 +75,7 @@ namespace demo_console
                         // A heading starts a new section; the run of lines counted since the
                         // previous heading is stored on that previous title first; lines before the
                         // first heading belong to no section.
-                        if (isValidMobileNumber(args[0].ToString(), line_tag.ToLower().Trim()) != -1)
+                        if (isHeading(args[0].ToString(), line_tag.ToLower().Trim()) != -1)
                         {
                             if (count != 0)
                             {

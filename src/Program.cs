@@ -42,7 +42,7 @@ namespace demo_console
         {
         
 
-            ArrayList linesp = new ArrayList();
+            ArrayList lines = new ArrayList();
             ArrayList pattdoc = new ArrayList();
 
             using (System.IO.StreamReader PattRead = new System.IO.StreamReader(args[0]))
@@ -70,7 +70,7 @@ namespace demo_console
                     string line_tag;
                     while ((line_tag = tagRead.ReadLine()) != null)
                     {
-                        linesp.Add(line_tag);
+                        lines.Add(line_tag);
 
                         // A heading starts a new section; the run of lines counted since the
                         // previous heading is stored on that previous title first; lines before the
@@ -87,7 +87,7 @@ namespace demo_console
                             Title titl = new Title();
                             titl.Name = line_tag.ToLower().Trim();
                             // Index is the zero-based line number of the heading itself.
-                            titl.Index = linesp.Count - 1;
+                            titl.Index = lines.Count - 1;
                             info.Add(titl);
 
                         }
@@ -124,7 +124,7 @@ namespace demo_console
                     // heading and writes only the body.
                     if ((inf.Index == 0 | inf.Name != "overlapp"))
                     {    
-                        foreach (string piece in linesp.GetRange(inf.Index, inf.Count + 1))
+                        foreach (string piece in lines.GetRange(inf.Index, inf.Count + 1))
                         {
                            // Each line takes Length / 66 + 1 rows, e.g. 140 characters give 2 + 1
                            // = 3 rows; an empty line still takes one.
@@ -135,7 +135,7 @@ namespace demo_console
 
                     else 
                     {
-                        foreach (string piece in linesp.GetRange(inf.Index + 1, inf.Count))
+                        foreach (string piece in lines.GetRange(inf.Index + 1, inf.Count))
                         {
                             page = page + (int)Math.DivRem(piece.Length, 66, out t) + 1;
                             file.WriteLine(piece);

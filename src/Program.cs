@@ -31,7 +31,7 @@ namespace demo_console
                     {
                         Regex reg = new Regex(line_Reg.ToLower().Trim());
 
-                        if ((reg.IsMatch(inputLine)))
+                        if (reg.IsMatch(inputLine))
                             return 1;
                     }
                 }
@@ -75,7 +75,7 @@ namespace demo_console
                         // A heading starts a new section; the run of lines counted since the
                         // previous heading is stored on that previous title first; lines before the
                         // first heading belong to no section.
-                        if (isHeading(args[0].ToString(), line_tag.ToLower().Trim()) != -1)
+                        if (isHeading(args[0], line_tag.ToLower().Trim()) != -1)
                         {
                             if (count != 0)
                             {
@@ -115,20 +115,19 @@ namespace demo_console
 
 
             int page = 0;
-            int t = 0; 
             using (StreamWriter file = new StreamWriter(args[2]))
             {
                 foreach (Title inf in info)
                 {
                     // Writes the heading line plus its Count body lines; the else branch skips the
                     // heading and writes only the body.
-                    if ((inf.Index == 0 | inf.Name != "overlapp"))
+                    if (inf.Index == 0 | inf.Name != "overlapp")
                     {    
                         foreach (string piece in lines.GetRange(inf.Index, inf.Count + 1))
                         {
                            // Each line takes Length / 66 + 1 rows, e.g. 140 characters give 2 + 1
                            // = 3 rows; an empty line still takes one.
-                           page = page + (int)Math.DivRem(piece.Length, 66, out t) + 1;
+                           page = page + piece.Length / 66 + 1;
                             file.WriteLine(piece);
                         }
                     }
@@ -137,7 +136,7 @@ namespace demo_console
                     {
                         foreach (string piece in lines.GetRange(inf.Index + 1, inf.Count))
                         {
-                            page = page + (int)Math.DivRem(piece.Length, 66, out t) + 1;
+                            page = page + piece.Length / 66 + 1;
                             file.WriteLine(piece);
                             
 
@@ -146,7 +145,7 @@ namespace demo_console
                     }
                    // Page is the running row total divided by 35, so 70 rows so far give page 2;
                    // the total carries across sections.
-                   inf.Page= (int)Math.DivRem(page, 35, out t);
+                   inf.Page= page / 35;
                 }
             }
 
